@@ -48,10 +48,13 @@ public class Decorationscript : GUIItemsManager
 		// Find returns null.
 		yield return new WaitForSeconds(0.5f); 
 		stevenface.enabled = true;
+		stevenface.SetBoolValueForBuyStarsAndCoins(true);
 
 		GameObject.Find("DecorationScreenManager(Clone)").GetComponent<ScreenManager>().closeScreenManager();
 		
 		GameObject.Find("subscreen manager(Clone)").GetComponent<ScreenManager>().closeScreenManager();
+		GameObject.Find("FirstLevel1").GetComponent<Level1>().ChairGo.SetActive(true);
 		GameObject.Find("FirstLevel1").GetComponent<Tools >().enabled =  true ;
+		GameObject.Find("FirstLevel1").GetComponent<Tools >().setToolTouchAtPurchesingTime(true);
 	}
 }

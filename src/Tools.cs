@@ -312,7 +312,7 @@ public class Tools : MonoBehaviour
 		GUI.DrawTexture(ResolutionHelper(toolRect1), tool1);
 		if(m_iToolUnLockVal >= 6)
 		{
-			if(m_bInAppPurchese[1])
+			if(m_bInAppPurchese[0])
 			{
 				GUI.DrawTexture (toolRect2, tool2);
 				GUI.DrawTexture(decorationbuttonRect, decorationbutton);
@@ -336,7 +336,7 @@ public class Tools : MonoBehaviour
 		
 		if(m_iToolUnLockVal >= 7)
 		{
-			if(m_bInAppPurchese[0])
+			if(m_bInAppPurchese[1])
 			{
 				GUI.DrawTexture (toolRect3, tool3);
 				GUI.DrawTexture(colorbuttonRect, colorbutton);

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads the game's scenes.
+/// </summary>
+public class GameSceneHandelor : MonoBehaviour
+{
+	public void LoadLevelSelectionScene()
+	{
+		Application.LoadLevel("LevelSelection");
+	}
+}
