@@ -113,7 +113,7 @@ public static class Scenes
 		Tray tray = Add<Tray>(first);
 		tray.SteavenFaceGO = face;
 		tray.imageRect = new Rect(0, 355, 320, 125);
-		tray.m_2Dlockimage = Assets<Texture2D>("m_2Dlockimage", 5);
+		tray.m_2Dlockimage = Assets<Texture2D>("Tray.m_2Dlockimage", 5);
 		tray.m_RlockimageRect = new[] { new Rect(73, 400, 20, 20), new Rect(106, 400, 20, 20), new Rect(146, 400, 20, 20), new Rect(184, 400, 20, 20), new Rect(218, 400, 20, 20) };
 		tray.subscreenmanager1 = Overlay("Dirtteeth");
 		tray.subscreenmanager1.AddComponent<Dirtteethscript>();
@@ -130,7 +130,7 @@ public static class Scenes
 		tools.toolRect1 = new Rect(40, 340, 240, 20);
 		tools.decorationbuttonRect = new Rect(10, 80, 50, 50);
 		tools.colorbuttonRect = new Rect(260, 80, 50, 50);
-		tools.m_2Dlockimage = Assets<Texture2D>("m_2Dlockimage", 2);
+		tools.m_2Dlockimage = Assets<Texture2D>("Tools.m_2Dlockimage", 2);
 		tools.m_RlockimageRect = new[] { new Rect(25, 95, 20, 20), new Rect(275, 95, 20, 20) };
 
 		GameObject timer = new GameObject("Timer");

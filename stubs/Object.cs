@@ -63,15 +63,7 @@ namespace UnityEngine
 					object value = field.GetValue(copy);
 					if (value is Array array)
 					{
-						array = (Array)array.Clone();
-						for (int i = 0; i < array.Length; i++)
-						{
-							if (array.GetValue(i) is Object element && map.ContainsKey(element))
-							{
-								array.SetValue(map[element], i);
-							}
-						}
-						field.SetValue(copy, array);
+						field.SetValue(copy, array.Clone());
 					}
 					else if (value is Object reference && map.ContainsKey(reference))
 					{

@@ -38,6 +38,7 @@ public class MainMenuTests : GameTest
 	[Fact]
 	public void BonusIsPaidFiveCoinsAFrameThenWaits()
 	{
+		Assert.NotEqual(1f, GameObject.Find("BonusCoinsBaseBtn").transform.localScale.x);
 		Click(Bonus);
 		Assert.Equal("200", Coins);
 		Do("wait 0.05");
@@ -95,6 +96,8 @@ public class MainMenuTests : GameTest
 	public void RestartPulsesThenAsksAndNoClosesTheQuestion()
 	{
 		Click(Restart);
+		Do("wait 0.05");
+		Assert.Equal(1.2f, GameObject.Find("GameRestart").transform.localScale.x, 3);
 		Assert.False(Shown("YesBtn"));
 		Do("wait 0.3");
 		Assert.True(Shown("YesBtn") && Shown("NoBtn") && Shown("ResetBase") && Shown("WantToResetTxt"));
