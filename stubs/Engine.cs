@@ -37,7 +37,7 @@ namespace UnityEngine
 			public float wakeAt;
 		}
 
-		/// <summary>Empties the scene and the prefs in memory, and starts the clock again.</summary>
+		/// <summary>Empties the scene and the log, and starts the clock again.</summary>
 		public static void Reset()
 		{
 			s_scene.Clear();
@@ -49,7 +49,6 @@ namespace UnityEngine
 			Time.time = 0f;
 			Log.Clear();
 			Draws.Clear();
-			PlayerPrefs.Load(null);
 		}
 
 		/// <summary>Takes a GameObject and its children out of the scene, to be instantiated.</summary>
