@@ -86,17 +86,12 @@ public static class Scenes
 		GameObject level = new GameObject("Level");
 		Transform l = level.transform;
 		GameObject chair = Image("Chair", l, 60, 100, 200, 240);
-		GameObject face = new GameObject("stevenface");
-		face.transform.parent = l;
+		GameObject face = Child("stevenface", l);
 		StevenFace steven = face.AddComponent<StevenFace>();
-		GameObject teeth = new GameObject("teeth");
-		teeth.transform.parent = face.transform;
-		steven.teeth = teeth.AddComponent<Renderer>();
+		steven.teeth = Child("teeth", face.transform).AddComponent<Renderer>();
 		GameObject subscreens = SubscreenManager();
 
-		GameObject purchase = new GameObject("InAppPurcheseGO");
-		purchase.transform.parent = l;
-		InAppPurcheseScript popup = Add<InAppPurcheseScript>(purchase);
+		InAppPurcheseScript popup = Add<InAppPurcheseScript>(Child("InAppPurcheseGO", l));
 		popup.SteavenFaceGO = face;
 		popup.subsreen = subscreens;
 		popup.BuyCoinsGO = Manager(new GameObject("BuyCoins"), Engine.MakePrefab(Image("CoinsBuy", null, 0, 0, 320, 480)));
@@ -107,8 +102,7 @@ public static class Scenes
 		popup.TotalCoinsRect = new Rect(45, 240, 110, 70);
 		popup.RequiredCoinsRect = new Rect(165, 240, 110, 70);
 
-		GameObject first = new GameObject("FirstLevel1");
-		first.transform.parent = l;
+		GameObject first = Child("FirstLevel1", l);
 		first.AddComponent<Level1>().ChairGo = chair;
 		Tray tray = Add<Tray>(first);
 		tray.SteavenFaceGO = face;
@@ -133,9 +127,7 @@ public static class Scenes
 		tools.m_2Dlockimage = Assets<Texture2D>("Tools.m_2Dlockimage", 2);
 		tools.m_RlockimageRect = new[] { new Rect(25, 95, 20, 20), new Rect(275, 95, 20, 20) };
 
-		GameObject timer = new GameObject("Timer");
-		timer.transform.parent = l;
-		GameManager clock = Add<GameManager>(timer);
+		GameManager clock = Add<GameManager>(Child("Timer", l));
 		clock.runTimer = true;
 		clock.timerRect = new Rect(120, 10, 80, 30);
 		clock.timerRect1 = new Rect(140, 15, 60, 20);
@@ -203,8 +195,7 @@ public static class Scenes
 	/// <summary>A GUITexture at a rect of the layout, showing a placeholder of its name.</summary>
 	static GameObject Image(string name, Transform parent, float x, float y, float width, float height)
 	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent;
+		GameObject go = Child(name, parent);
 		GUITexture image = go.AddComponent<GUITexture>();
 		image.texture = new Texture2D { name = name };
 		float sx = Screen.width / 320f, sy = Screen.height / 480f;
@@ -225,9 +216,15 @@ public static class Scenes
 
 	static GameObject Text(string name, Transform parent)
 	{
+		GameObject go = Child(name, parent);
+		go.AddComponent<GUIText>();
+		return go;
+	}
+
+	static GameObject Child(string name, Transform parent)
+	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent;
-		go.AddComponent<GUIText>();
 		return go;
 	}
 }
