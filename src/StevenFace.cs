@@ -20,16 +20,12 @@ public class StevenFace : MonoBehaviour
 	}
 
 	/// <summary>
-	/// screenType is 1 for the colour screen and 2 for the decoration screen; nothing happens
-	/// while that screen is not open.
+	/// screenType is 1 for the colour screen and 2 for the decoration screen.
 	/// </summary>
 	public void SetColorAndDecorationScriptStateOnPurchese(bool boolVal, int screenType)
 	{
 		GameObject screen = GameObject.Find(screenType == 1 ? "Colorscreen(Clone)" : "decorationbg(Clone)");
-		if (screen)
-		{
-			screen.GetComponent<GUIItemsManager>().enabled = boolVal;
-		}
+		screen.GetComponent<GUIItemsManager>().enabled = boolVal;
 	}
 
 	public void UnLockSpecificColorAndDecorationItems(int itemNo, int itemType)
