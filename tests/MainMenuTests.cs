@@ -7,7 +7,8 @@ using Xunit;
 public class MainMenuTests : GameTest
 {
 	Mainpagescript Page => Find<Mainpagescript>("Menu");
-	static string Coins => GameObject.Find("TotalCoinCountTxt").GetComponent<GUIText>().text;
+	static string Coins => Find<GUIText>("TotalCoinCountTxt").text;
+	static string Countdown => Find<GUIText>("BonusTimeTxt").text;
 
 	[Fact]
 	public void FirstLaunchWritesTheDefaultsOnceAndTheProgressOutlastsARun()
@@ -45,7 +46,7 @@ public class MainMenuTests : GameTest
 		Assert.Equal("205", Coins);
 		Do("wait 0.5");
 		Assert.Equal("210", Coins);
-		Assert.Equal("02:00", GameObject.Find("BonusTimeTxt").GetComponent<GUIText>().text);
+		Assert.Equal("02:00", Countdown);
 		Assert.Equal(0, Page.BonusCoinsToAdd);
 		Assert.False(Find<ButtonAnimation1>("BonusCoinsBaseBtn").enabled);
 		Click(Bonus);
@@ -75,10 +76,10 @@ public class MainMenuTests : GameTest
 	{
 		PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", DateTime.Now.AddSeconds(65.5).ToString("o"));
 		Do("wait 0.05");
-		Assert.Equal("01:05", GameObject.Find("BonusTimeTxt").GetComponent<GUIText>().text);
+		Assert.Equal("01:05", Countdown);
 		PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", DateTime.Now.AddSeconds(-30).ToString("o"));
 		Do("wait 0.05");
-		Assert.Equal("00:00", GameObject.Find("BonusTimeTxt").GetComponent<GUIText>().text);
+		Assert.Equal("00:00", Countdown);
 	}
 
 	[Fact]
