@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Main menu screen. It runs a timed coin bonus whose size grows with waiting time, keeps a
@@ -107,9 +108,10 @@ public class Mainpagescript : GUIItemsManager
 	{
 		DateTime tempA = DateTime.Now;
 
-		// The stored value is written with DateTime's default ToString and read back with Parse,
-		// and both use the current culture.
-		DateTime tempB = DateTime.Parse(PlayerPrefs.GetString("BONUS_FIXED_TIME"));
+		// The stored value is written with DateTime's ToString and read back with Parse, both in
+		// the invariant culture, so a change of the device's language or region between sessions
+		// reads it the same.
+		DateTime tempB = DateTime.Parse(PlayerPrefs.GetString("BONUS_FIXED_TIME"), CultureInfo.InvariantCulture);
 
 		TimeSpan diff = tempA - tempB;
 		// Minutes truncates toward zero. While BONUS_FIXED_TIME is still ahead, only a gap of at
@@ -168,7 +170,7 @@ public class Mainpagescript : GUIItemsManager
 		BonusCoinsToAdd = m_iTotalCoinAdd;
 		DateTime tempC = DateTime.Now;
 
-		DateTime tempD = DateTime.Parse(PlayerPrefs.GetString("BONUS_HOUR_COUNTER_TIME"));
+		DateTime tempD = DateTime.Parse(PlayerPrefs.GetString("BONUS_HOUR_COUNTER_TIME"), CultureInfo.InvariantCulture);
 
 		// Countdown to BONUS_HOUR_COUNTER_TIME, shown as mm:ss. With 1 minute 5 seconds left the
 		// label reads "01:05". Hours are not shown, and a passed time shows "00:00".
@@ -177,7 +179,7 @@ public class Mainpagescript : GUIItemsManager
 		string txt;
 		string time;
 		string txt1 = string.Empty;
-		if (diff1.Seconds >= 0)
+		if (diff1.TotalSeconds >= 0)
 		{
 			if (diff1.Seconds < 10)
 			{
@@ -282,7 +284,6 @@ public class Mainpagescript : GUIItemsManager
 		if (item.name == "Play")
 		{
 			print("enable touches---->" + m_bVideoads);
-			StartCoroutine(executeafterplay());
 			if (m_bCoinAdd)
 			{
 				return;
@@ -291,6 +292,7 @@ public class Mainpagescript : GUIItemsManager
 			{
 				return;
 			}
+			StartCoroutine(executeafterplay());
 		}
 		else if (item.name == "YesBtn")
 		{
@@ -395,8 +397,8 @@ public class Mainpagescript : GUIItemsManager
                 m_bCoinAdd = true;
                 m_iUpdateCount = 0;
                 m_iCoinAddition = 0;
-				PlayerPrefs.SetString("BONUS_FIXED_TIME", string.Empty + (DateTime.Now.AddMinutes(3)));
-				PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", string.Empty + (DateTime.Now.AddMinutes(2).AddSeconds(1)));
+				PlayerPrefs.SetString("BONUS_FIXED_TIME", DateTime.Now.AddMinutes(3).ToString(CultureInfo.InvariantCulture));
+				PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", DateTime.Now.AddMinutes(2).AddSeconds(1).ToString(CultureInfo.InvariantCulture));
 			}
 		}
 	}
@@ -431,8 +433,8 @@ public class Mainpagescript : GUIItemsManager
 				m_bCoinAdd = true;
 				m_iUpdateCount = 0;
 				m_iCoinAddition = 0;
-				PlayerPrefs.SetString("BONUS_FIXED_TIME", string.Empty + (System.DateTime.Now.AddMinutes(3)));
-				PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", string.Empty + (System.DateTime.Now.AddMinutes(2).AddSeconds(1)));
+				PlayerPrefs.SetString("BONUS_FIXED_TIME", System.DateTime.Now.AddMinutes(3).ToString(CultureInfo.InvariantCulture));
+				PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", System.DateTime.Now.AddMinutes(2).AddSeconds(1).ToString(CultureInfo.InvariantCulture));
 			}
 		}
 	}
@@ -731,9 +733,9 @@ public class Mainpagescript : GUIItemsManager
 			PlayerPrefs.SetString("BONUS_COINS_TIME", DateTime.Now.ToBinary().ToString());
 			// A fixed time of now makes the first check see 0 minutes, so a 10-coin bonus is
 			// available at once.
-			PlayerPrefs.SetString("BONUS_FIXED_TIME", string.Empty + (System.DateTime.Now.AddMinutes(0)));
+			PlayerPrefs.SetString("BONUS_FIXED_TIME", System.DateTime.Now.AddMinutes(0).ToString(CultureInfo.InvariantCulture));
 			// Counter time one second ahead, so the label starts near "00:01".
-			PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", string.Empty + (System.DateTime.Now.AddMinutes(0).AddSeconds(1)));
+			PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", System.DateTime.Now.AddMinutes(0).AddSeconds(1).ToString(CultureInfo.InvariantCulture));
 		}
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -40,13 +41,24 @@ public class MainMenuTests : GameTest
 	public void BonusIsPaidFiveCoinsAFrameThenWaits()
 	{
 		Assert.NotEqual(1f, GameObject.Find("BonusCoinsBaseBtn").transform.localScale.x);
-		Click(Bonus);
-		Assert.Equal("200", Coins);
-		Do("wait 0.05");
-		Assert.Equal("205", Coins);
-		Do("wait 0.5");
-		Assert.Equal("210", Coins);
-		Assert.Equal("02:00", Countdown);
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		try
+		{
+			// The times are stored in one language and read in another.
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Click(Bonus);
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			Assert.Equal("200", Coins);
+			Do("wait 0.05");
+			Assert.Equal("205", Coins);
+			Do("wait 0.5");
+			Assert.Equal("210", Coins);
+			Assert.Equal("02:00", Countdown);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 		Assert.Equal(0, Page.BonusCoinsToAdd);
 		Assert.False(Find<ButtonAnimation1>("BonusCoinsBaseBtn").enabled);
 		Click(Bonus);
