@@ -183,7 +183,7 @@ public class ColorScript : GUIItemsManager {
 		}else if(item.name == "yellow"){
 			GameObject.Find("Soundhandler").GetComponent<SoundhadlerScr>().playSoundEfeect(0);
 			if(PlayerPrefs.GetString("TOTAL_COLOR_OPENED8") == "TRUE"){
-				stevenface.SetTeethColor(new Color(0.99215686f,250f,0.14509805f,1) ,8);
+				stevenface.SetTeethColor(new Color(0.99215686f,0.98039216f,0.14509805f,1) ,8);
 				GoBackToSameScreen();
 			}else{
 				StartPurcheseforTheColor(8);
@@ -233,7 +233,7 @@ public class ColorScript : GUIItemsManager {
 		
 		for (int i = 0; i < 10; i++) {	
 			if(GameObject.Find("subscreen manager(Clone)"))	
-				Destroy(GameObject.Find("subscreen manager(Clone)"));	
+				DestroyImmediate(GameObject.Find("subscreen manager(Clone)"));	
 		}
 		
 		level1GO.GetComponent<Level1 >().ChairGo.SetActive (true);

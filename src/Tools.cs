@@ -41,6 +41,12 @@ public class Tools : MonoBehaviour
 
 	public Color teeth1Color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
+	// The two button rects as the scene set them, kept at the first Start so each reset scales
+	// them from these again.
+	Rect decorationbuttonBaseRect;
+	Rect colorbuttonBaseRect;
+	bool m_bBaseRectsKept = false;
+
 	private void Start()
 	{
 		screen = null;
@@ -53,14 +59,20 @@ public class Tools : MonoBehaviour
 		llevel1Scr = flevel1.GetComponent<Level1>();
 		llevel1Scr.m_bBtnState = true;
 
-		// The tool rects are always rebuilt from the unscaled base values, so scaling is applied
-		// once per reset rather than compounding.
+		// The tool and button rects are always rebuilt from the unscaled base values, so scaling
+		// is applied once per reset rather than compounding.
 		toolRect2.Set(48.5f, 361.0f, 83.71f, 280.98f);
 		toolRect2 = ResolutionHelper(toolRect2);
 		toolRect3.Set(185.5f, 363.0f, 83.71f, 280.98f);
 		toolRect3 = ResolutionHelper(toolRect3);
-		decorationbuttonRect = ResolutionHelper(decorationbuttonRect);
-		colorbuttonRect = ResolutionHelper(colorbuttonRect);
+		if(!m_bBaseRectsKept)
+		{
+			decorationbuttonBaseRect = decorationbuttonRect;
+			colorbuttonBaseRect = colorbuttonRect;
+			m_bBaseRectsKept = true;
+		}
+		decorationbuttonRect = ResolutionHelper(decorationbuttonBaseRect);
+		colorbuttonRect = ResolutionHelper(colorbuttonBaseRect);
 
 	}
 
@@ -322,6 +334,7 @@ public class Tools : MonoBehaviour
 				GUI.color = new Color(1.0f, 1.0f, 1.0f, 0.8f);
 				GUI.DrawTexture (toolRect2, tool2);
 				GUI.DrawTexture(decorationbuttonRect, decorationbutton);
+				GUI.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 			}
 		}
 		else
@@ -346,6 +359,7 @@ public class Tools : MonoBehaviour
 				GUI.color = new Color(1.0f, 1.0f, 1.0f, 0.8f);
 				GUI.DrawTexture (toolRect3, tool3);
 				GUI.DrawTexture(colorbuttonRect, colorbutton);
+				GUI.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 			}
 		}
 		else

@@ -579,6 +579,7 @@ public class Tray : MonoBehaviour {
             else {
                  GUI.color = new Color(1f, 1f, 1f, 0.8f);
                 GUI.DrawTexture(imageRect2, image2);
+                GUI.color = new Color(1f, 1f, 1f, 1f);
             }
         }
         else
@@ -599,6 +600,7 @@ public class Tray : MonoBehaviour {
             else {
                 GUI.color = new Color(1f, 1f, 1f, 0.8f); 
                 GUI.DrawTexture(imageRect3, image3);
+                GUI.color = new Color(1f, 1f, 1f, 1f);
             }
         }
         else
@@ -617,6 +619,7 @@ public class Tray : MonoBehaviour {
             else {
                 GUI.color = new Color(1f, 1f, 1f, 0.8f); 
                 GUI.DrawTexture(imageRect4, image4);
+                GUI.color = new Color(1f, 1f, 1f, 1f);
             }
         }
         else
@@ -638,6 +641,7 @@ public class Tray : MonoBehaviour {
             {
                 GUI.color = new Color(1f, 1f, 1f, 0.8f);
                 GUI.DrawTexture(imageRect5, image5);
+                GUI.color = new Color(1f, 1f, 1f, 1f);
             }
         }
         else
@@ -656,6 +660,7 @@ public class Tray : MonoBehaviour {
             else {
                 GUI.color = new Color(1f, 1f, 1f, 0.8f); 
                 GUI.DrawTexture(imageRect6, image6);
+                GUI.color = new Color(1f, 1f, 1f, 1f);
             }
         }
         else

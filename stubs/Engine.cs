@@ -216,7 +216,7 @@ namespace UnityEngine
 			s_routines.RemoveAll(routine => routine.owner.m_destroyed);
 		}
 
-		static void Kill(GameObject go)
+		internal static void Kill(GameObject go)
 		{
 			if (go.m_destroyed)
 			{

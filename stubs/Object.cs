@@ -81,6 +81,15 @@ namespace UnityEngine
 				Engine.s_doomed.Add(go);
 			}
 		}
+
+		/// <summary>Takes effect at once, children included.</summary>
+		public static void DestroyImmediate(Object obj)
+		{
+			if (obj is GameObject go)
+			{
+				Engine.Kill(go);
+			}
+		}
 	}
 
 	public sealed class GameObject : Object

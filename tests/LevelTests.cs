@@ -370,5 +370,8 @@ public class ScreensTests : GameTest
 		Do("release " + Tool2, "show");
 		Assert.Equal(new Rect(141.8f, 744f, 50f, 180f).ToString(), Drawn("image2").rect.ToString());
 		Assert.Equal(new Rect(97f, 722f, 167.42f, 561.96f).ToString(), Drawn("tool2").rect.ToString());
+		Find<Tools>("FirstLevel1").resetAllThingsofGame();
+		Do("show");
+		Assert.Equal(new Rect(20f, 160f, 100f, 100f).ToString(), Drawn("decorationbutton").rect.ToString());
 	}
 }
