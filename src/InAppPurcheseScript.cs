@@ -89,8 +89,7 @@ public class InAppPurcheseScript : MonoBehaviour {
 	int m_fontSize;
 
 	/// <summary>
-	/// Holds the price message shown in the pop-up. checkCoinsAndBuyTools declares a local of the
-	/// same name, so its key string never overwrites this text.
+	/// Holds the price message shown in the pop-up.
 	/// </summary>
 	string m_sToolPrice;
 	string m_sTotalCoins;
@@ -100,26 +99,26 @@ public class InAppPurcheseScript : MonoBehaviour {
 	Texture2D InAppCancleBut;
 	
 	/// <summary>
-	/// Live size of the Buy button. Update scales it to 80% on press and restores originalscale on
-	/// release.
+	/// Live size of the Buy button. Update scales it to 80% on press and restores
+	/// buyButtonOriginalSize on release.
 	/// </summary>
-	Vector2 tempscale;
-    Vector2 originalscale;
+	Vector2 buyButtonSize;
+    Vector2 buyButtonOriginalSize;
 	
-	Vector2 tempscale1;
-    Vector2 originalscale1;
+	Vector2 cancelButtonSize;
+    Vector2 cancelButtonOriginalSize;
 
 
 	/// <summary>
 	/// Fixed at full size in Start and used only for hover tests, so it does not follow the shrink
 	/// animation.
 	/// </summary>
-	Rect buttonrect;
-	Rect buttonrect1;
+	Rect buyButtonRect;
+	Rect cancelButtonRect;
 
 
-    bool mbclickTheButtonBuy = false;
-    bool mbclickCancleanimation = false;
+    bool m_bMouseOverBuyButton = false;
+    bool m_bMouseOverCancelButton = false;
 
 	public Font gothic;
 	public Font normal;
@@ -127,20 +126,20 @@ public class InAppPurcheseScript : MonoBehaviour {
 	public Font yourfont;
 	
 	void Start() {
-		tempscale.x=100;
-		tempscale.y=35;
+		buyButtonSize.x=100;
+		buyButtonSize.y=35;
 
-		originalscale = tempscale;
+		buyButtonOriginalSize = buyButtonSize;
 
 		// On a 320x480 screen this stays (110,365,100,35); on 640x960 it becomes (220,730,200,70).
-		buttonrect = ResolutionHelper ( new Rect((110), (365), tempscale.x, tempscale.y));
+		buyButtonRect = ResolutionHelper ( new Rect((110), (365), buyButtonSize.x, buyButtonSize.y));
 
-		tempscale1.x=40;
-		tempscale1.y=45;
+		cancelButtonSize.x=40;
+		cancelButtonSize.y=45;
 
-		originalscale1 = tempscale1;
+		cancelButtonOriginalSize = cancelButtonSize;
 
-		buttonrect1 = ResolutionHelper ( new Rect((220), (75), tempscale1.x, tempscale1.y));
+		cancelButtonRect = ResolutionHelper ( new Rect((220), (75), cancelButtonSize.x, cancelButtonSize.y));
 
 		m_bForTool = false;
 		m_bForColor = false;
@@ -155,7 +154,7 @@ public class InAppPurcheseScript : MonoBehaviour {
 		// Requires BuyItemImageArray to have at least one entry, or Start throws.
 		BuyItemImage = BuyItemImageArray[0];
 		// Integer division, so a 480-pixel-wide screen gives size 32.
-		m_fontSize = (int)(Screen.width/15);
+		m_fontSize = Screen.width/15;
 	}
 	
 	public void DisplaypopUpForInAppPurchese(int ToolNo)
@@ -168,7 +167,7 @@ public class InAppPurcheseScript : MonoBehaviour {
 		m_bForColor = false;
 		m_bForDecoration = false;
 
-		m_fontSize = (int)(Screen.width/15);
+		m_fontSize = Screen.width/15;
 
 		// ToolNo 0 would index -1 and throw, so callers must pass 1 or more.
 		BuyItemImage = BuyItemImageArray[m_iItemNo-1];
@@ -176,11 +175,9 @@ public class InAppPurcheseScript : MonoBehaviour {
 
 	    m_iTotalCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 
-		m_sTotalCoins = string.Empty;
 		m_sTotalCoins = "You have \n" + m_iTotalCoins.ToString() + "\nTulips";
 
 		//TOOL1PRICE
-		m_sToolPrice = string.Empty;
 		
 		// For tool 3 the key is "TOOL3PRICE". A key that was never saved reads as 0.
 		m_sToolPrice = "TOOL" + m_iItemNo + "PRICE";
@@ -211,16 +208,14 @@ public class InAppPurcheseScript : MonoBehaviour {
 		m_bForColor = true;
 		m_bForDecoration = false;
 
-		m_fontSize = (int)(Screen.width/15);
+		m_fontSize = Screen.width/15;
 
 		m_iTotalCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 		
-		m_sTotalCoins = string.Empty;
 		m_sTotalCoins = "You Have \n" + m_iTotalCoins.ToString() + "\nTulips";
 
 		
 
-		m_sToolPrice = string.Empty;
 
 		int iColorPrice = PlayerPrefs.GetInt("COLOR_PRICE");
 		m_sToolPrice = "Need " + iColorPrice.ToString() + " tulips\nto use the color";
@@ -255,16 +250,14 @@ public class InAppPurcheseScript : MonoBehaviour {
 		m_bForColor = false;
 		m_bForDecoration = true;
 
-		m_fontSize = (int)(Screen.width/15);
+		m_fontSize = Screen.width/15;
 
 		m_iTotalCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 
-		m_sTotalCoins = string.Empty;
 		m_sTotalCoins = "You Have \n" + m_iTotalCoins.ToString()+ "\nTulips";
 
 		
 
-		m_sToolPrice = string.Empty;
 
 		int iDecorationPrice = PlayerPrefs.GetInt("DECORATION_PRICE");
 		m_sToolPrice = "Need " + iDecorationPrice.ToString() + " tulips\nto use the decorate";   
@@ -318,23 +311,23 @@ public class InAppPurcheseScript : MonoBehaviour {
 		
 		// The mouse position is sampled here, and Update reads the result on the next frame to
 		// decide whether a press shrinks the button.
-		if(buttonrect.Contains(e.mousePosition))
+		if(buyButtonRect.Contains(e.mousePosition))
 		{
 			print("mouse position is on Current Button");
-			mbclickTheButtonBuy = true;
+			m_bMouseOverBuyButton = true;
 		}
 		else
 		{
-			mbclickTheButtonBuy = false;
+			m_bMouseOverBuyButton = false;
 		}
 		
-		if(buttonrect1.Contains(e.mousePosition))
+		if(cancelButtonRect.Contains(e.mousePosition))
 		{
-			mbclickCancleanimation = true;
+			m_bMouseOverCancelButton = true;
 		}
 		else
 		{
-			mbclickCancleanimation = false;
+			m_bMouseOverCancelButton = false;
 		}
 		
 		
@@ -356,15 +349,13 @@ public class InAppPurcheseScript : MonoBehaviour {
 			
 			GUI.DrawTexture(ResolutionHelper(buyItemRect), BuyItemImage);
 				
-				GUIStyle labelStyle = new GUIStyle();
-				labelStyle.font = yourfont;	
 				
 				GUI.Label(ResolutionHelper(TotalCoinsRect), m_sTotalCoins, TotalCoinsStyle);
 				GUI.Label(ResolutionHelper(RequiredCoinsRect), m_sToolPrice, RequiredCoinsStyle);
 				
-				// The rect is rebuilt from tempscale on every call so the shrink shows. The
+				// The rect is rebuilt from buyButtonSize on every call so the shrink shows. The
 				// top-left corner stays put, so the button shrinks toward it.
-				if(GUI.Button(ResolutionHelper(new Rect((110), (365),tempscale.x,tempscale.y)), InappButTex, InAppBuyStyle))
+				if(GUI.Button(ResolutionHelper(new Rect((110), (365),buyButtonSize.x,buyButtonSize.y)), InappButTex, InAppBuyStyle))
 				{
 					// The purchase is deferred: the pop-up stays visible for 0.5 s before the
 					// coroutine raises m_bbuyItem.
@@ -374,7 +365,7 @@ public class InAppPurcheseScript : MonoBehaviour {
 
 				// Cancel hides the pop-up and reopens the colour or decoration screen for those
 				// modes. Tool mode only restores the StevenFace flags.
-				if(GUI.Button(ResolutionHelper(new Rect((220), (75),tempscale1.x,tempscale1.y)), InAppCancleBut, InAppCancleStyle))
+				if(GUI.Button(ResolutionHelper(new Rect((220), (75),cancelButtonSize.x,cancelButtonSize.y)), InAppCancleBut, InAppCancleStyle))
 				{
 					m_bshowInInAppPopUp = false;
 				
@@ -420,9 +411,9 @@ public class InAppPurcheseScript : MonoBehaviour {
 		
 		if(m_bbuyItem == true && m_bForColor == true)
 		{
-			int m_iCurrentCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
+			int iCurrentCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 						
-			int m_iColorPrice = PlayerPrefs.GetInt("COLOR_PRICE");
+			int iColorPrice = PlayerPrefs.GetInt("COLOR_PRICE");
 			
 			if(GameObject.Find("Colorscreen(Clone)"))
 			{
@@ -434,19 +425,18 @@ public class InAppPurcheseScript : MonoBehaviour {
 				Destroy(GameObject.Find("subscreen manager(Clone)"));
 			}
 			
-			if(m_iCurrentCoins >= m_iColorPrice)
+			if(iCurrentCoins >= iColorPrice)
 			{
 				
 				// Cleared before anything else so the next OnGUI pass in the same frame cannot buy
 				// again.
 				m_bbuyItem = false;
 
-				PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS", m_iCurrentCoins - m_iColorPrice);
+				PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS", iCurrentCoins - iColorPrice);
 
-				string m_stempVariable = string.Empty;
-				m_stempVariable = "TOTAL_COLOR_OPENED" + m_iItemNo;
+				string sUnlockKey = "TOTAL_COLOR_OPENED" + m_iItemNo;
 				
-				PlayerPrefs.SetString(m_stempVariable, "TRUE");
+				PlayerPrefs.SetString(sUnlockKey, "TRUE");
 
 				SteavenFaceGO.GetComponent<StevenFace>().SetBoolValueForBuyStarsAndCoins(false);
 				
@@ -485,9 +475,9 @@ public class InAppPurcheseScript : MonoBehaviour {
 		
 		if(m_bbuyItem == true && m_bForDecoration == true)
 		{
-			int m_iCurrentCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
+			int iCurrentCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 			
-			int m_iDecorationPrice = PlayerPrefs.GetInt("DECORATION_PRICE");
+			int iDecorationPrice = PlayerPrefs.GetInt("DECORATION_PRICE");
 			
 			if(GameObject.Find("DecorationScreenManager(Clone)"))
 			{
@@ -508,17 +498,16 @@ public class InAppPurcheseScript : MonoBehaviour {
 				Destroy(GameObject.Find("Decorationscreen(Clone)"));
 			}
 			
-			if(m_iCurrentCoins >= m_iDecorationPrice)
+			if(iCurrentCoins >= iDecorationPrice)
 			{
 				
 				m_bbuyItem = false;
 
-				PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS",m_iCurrentCoins - m_iDecorationPrice);
+				PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS",iCurrentCoins - iDecorationPrice);
 				
-				string m_stempVariable = string.Empty;
-				m_stempVariable = "TOTAL_DECORATION_OPEN" + m_iItemNo;
+				string sUnlockKey = "TOTAL_DECORATION_OPEN" + m_iItemNo;
 				
-				PlayerPrefs.SetString(m_stempVariable, "TRUE");
+				PlayerPrefs.SetString(sUnlockKey, "TRUE");
 				
 				SteavenFaceGO.GetComponent<StevenFace>().SetBoolValueForBuyStarsAndCoins(false);
 
@@ -554,23 +543,21 @@ public class InAppPurcheseScript : MonoBehaviour {
 	{
 		if(m_bbuyItem == true && m_bForTool == true)
 		{
-			int m_iCurrentCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
+			int iCurrentCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 		
-			string m_sToolPrice = string.Empty;
-			m_sToolPrice = "TOOL" + m_iItemNo + "PRICE";
+			string sToolPriceKey = "TOOL" + m_iItemNo + "PRICE";
 			
-			int m_iToolsPrice = PlayerPrefs.GetInt(m_sToolPrice);
-			if(m_iCurrentCoins >= m_iToolsPrice)
+			int iToolsPrice = PlayerPrefs.GetInt(sToolPriceKey);
+			if(iCurrentCoins >= iToolsPrice)
 			{
 			
 				m_bbuyItem = false;
 
-				string m_stempVariable = string.Empty;
-				m_stempVariable = "TOOL" + m_iItemNo;
+				string sUnlockKey = "TOOL" + m_iItemNo;
 				
-				PlayerPrefs.SetString(m_stempVariable, "TRUE");
+				PlayerPrefs.SetString(sUnlockKey, "TRUE");
 				
-				PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS",m_iCurrentCoins - m_iToolsPrice);
+				PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS",iCurrentCoins - iToolsPrice);
 				
 				// Tools 1 to 7 are unlocked in class 1 and higher numbers in class 2, so tool 8
 				// goes to class 2.
@@ -604,29 +591,29 @@ public class InAppPurcheseScript : MonoBehaviour {
 	{
 		if (Input.GetMouseButtonDown(0))
 		{
-			if(mbclickTheButtonBuy == true)
+			if(m_bMouseOverBuyButton == true)
 			{
-				tempscale=tempscale*0.8f;	
+				buyButtonSize=buyButtonSize*0.8f;	
 			}
 		}
 		// Release restores the size wherever the mouse is, so a drag off the button still resets
 		// it.
 		if(Input.GetMouseButtonUp(0))
 		{
-			tempscale=originalscale;	
+			buyButtonSize=buyButtonOriginalSize;	
 		}
 
 
 		if (Input.GetMouseButtonDown(0))
 		{
-			if(mbclickCancleanimation == true)
+			if(m_bMouseOverCancelButton == true)
 			{
-				tempscale1=tempscale1*0.8f;	
+				cancelButtonSize=cancelButtonSize*0.8f;	
 			}
 		}
 		if(Input.GetMouseButtonUp(0))
 		{
-			tempscale1=originalscale1;	
+			cancelButtonSize=cancelButtonOriginalSize;	
 		}
 	}
 
