@@ -36,12 +36,8 @@ public class ColorScript : GUIItemsManager {
 		AllBtnName[8] = "yellow2";
 		AllBtnName[9] = "Blue";
 		
-		int TOTAL_COLOR_OPENED = PlayerPrefs.GetInt("TOTAL_COLOR_OPENED");
-		
-		string lockColor = "" ;
 		for (int i = 0; i < 10; i++) {	
-			lockColor = "" ;
-			lockColor = "TOTAL_COLOR_OPENED"+(i+1);
+			string lockColor = "TOTAL_COLOR_OPENED"+(i+1);
 			// Only the exact string "FALSE" shows the disabled texture. Any other stored value, or
 			// a missing key, shows the normal texture.
 			if(PlayerPrefs.GetString(lockColor) == "FALSE"){	
@@ -66,7 +62,7 @@ public class ColorScript : GUIItemsManager {
 		if(GameObject.Find("subscreen manager(Clone)"))
 			Destroy(GameObject.Find("subscreen manager(Clone)"));	
 		
-		for (int i = 0; i < 05; i++) {	
+		for (int i = 0; i < 5; i++) {	
 			if(GameObject.Find("subscreen manager(Clone)"))	
 				Destroy(GameObject.Find("subscreen manager(Clone)"));	
 		}
@@ -93,12 +89,8 @@ public class ColorScript : GUIItemsManager {
 		AllBtnName[8] = "yellow2";
 		AllBtnName[9] = "Blue";
 		
-		int TOTAL_COLOR_OPENED = PlayerPrefs.GetInt("TOTAL_COLOR_OPENED");
-		
-		string lockColor = "" ;
 		for (int i = 0; i < 10; i++) {	
-			lockColor = "" ;
-			lockColor = "TOTAL_COLOR_OPENED"+(i+1);
+			string lockColor = "TOTAL_COLOR_OPENED"+(i+1);
 			if(PlayerPrefs.GetString(lockColor) == "FALSE"){	
 				GameObject.Find(AllBtnName[i]).GetComponent<GUIItemButton>().guiTexture.texture = GameObject.Find(AllBtnName[i]).GetComponent<GUIItemButton>()._texDisabledState;
 			}else{
@@ -114,7 +106,6 @@ public class ColorScript : GUIItemsManager {
 	/// </summary>
 	public override void OnSelectedEvent(GUIItem item)
 	{
-		int TOTAL_COLOR_OPENED = PlayerPrefs.GetInt("TOTAL_COLOR_OPENED");
         if(item.name == "White"){
 			GameObject.Find("Soundhandler").GetComponent<SoundhadlerScr>().playSoundEfeect(0);
 			if(PlayerPrefs.GetString("TOTAL_COLOR_OPENED1") == "TRUE"){
