@@ -106,20 +106,19 @@ public class Mainpagescript : GUIItemsManager
 	/// </summary>
 	public void CheckBonusCoinAndSetCoinStatus()
 	{
-		DateTime tempA = DateTime.Now;
+		DateTime now = DateTime.Now;
 
 		// The stored value is written with DateTime's ToString and read back with Parse, both in
 		// the invariant culture, so a change of the device's language or region between sessions
 		// reads it the same.
-		DateTime tempB = DateTime.Parse(PlayerPrefs.GetString("BONUS_FIXED_TIME"), CultureInfo.InvariantCulture);
+		DateTime bonusFixedTime = DateTime.Parse(PlayerPrefs.GetString("BONUS_FIXED_TIME"), CultureInfo.InvariantCulture);
 
-		TimeSpan diff = tempA - tempB;
+		TimeSpan diff = now - bonusFixedTime;
 		// Minutes truncates toward zero. While BONUS_FIXED_TIME is still ahead, only a gap of at
 		// least one whole minute gives a negative value and reaches the last branch below.
 		int mins = diff.Minutes;
 		// TotalHours is truncated, so 59 minutes still counts as hour 0.
 		int hours = (int)diff.TotalHours;
-		int days = diff.Days;
 		if (hours == 0)
 		{
 			if (mins >= 0 && mins < 2)
@@ -168,42 +167,40 @@ public class Mainpagescript : GUIItemsManager
 		}
 
 		BonusCoinsToAdd = m_iTotalCoinAdd;
-		DateTime tempC = DateTime.Now;
-
-		DateTime tempD = DateTime.Parse(PlayerPrefs.GetString("BONUS_HOUR_COUNTER_TIME"), CultureInfo.InvariantCulture);
+		DateTime counterTime = DateTime.Parse(PlayerPrefs.GetString("BONUS_HOUR_COUNTER_TIME"), CultureInfo.InvariantCulture);
 
 		// Countdown to BONUS_HOUR_COUNTER_TIME, shown as mm:ss. With 1 minute 5 seconds left the
 		// label reads "01:05". Hours are not shown, and a passed time shows "00:00".
-		TimeSpan diff1 = tempD - DateTime.Now;
+		TimeSpan timeLeft = counterTime - DateTime.Now;
 
-		string txt;
+		string secondsText;
 		string time;
-		string txt1 = string.Empty;
-		if (diff1.TotalSeconds >= 0)
+		string minutesText = string.Empty;
+		if (timeLeft.TotalSeconds >= 0)
 		{
-			if (diff1.Seconds < 10)
+			if (timeLeft.Seconds < 10)
 			{
-				txt = "0" + diff1.Seconds.ToString();
+				secondsText = "0" + timeLeft.Seconds.ToString();
 			}
 			else
 			{
-				txt = diff1.Seconds.ToString();
+				secondsText = timeLeft.Seconds.ToString();
 			}
-			if (diff1.Minutes < 10)
+			if (timeLeft.Minutes < 10)
 			{
-				txt1 = "0" + diff1.Minutes.ToString();
+				minutesText = "0" + timeLeft.Minutes.ToString();
 			}
 			else
 			{
-				txt1 = diff1.Minutes.ToString();
+				minutesText = timeLeft.Minutes.ToString();
 			}
 		}
 		else
 		{
-			txt = txt1 = "00";
+			secondsText = minutesText = "00";
 		}
 
-		time = txt1 + ":" + txt;
+		time = minutesText + ":" + secondsText;
 		BonusTimeTxt.GetComponent<GUIText>().text = time;
 	}
 
@@ -589,24 +586,22 @@ public class Mainpagescript : GUIItemsManager
 			// "FALSE", and readers must compare these exact strings.
 			for (int j = 1; j <= 10; j++)
 			{
-				string texhh = string.Empty;
-				texhh = "TOTAL_COLOR_OPENED" + j;
+				string colorKey = "TOTAL_COLOR_OPENED" + j;
 
 				if (j > 3)
-					PlayerPrefs.SetString(texhh, "FALSE");
+					PlayerPrefs.SetString(colorKey, "FALSE");
 				else
-					PlayerPrefs.SetString(texhh, "TRUE");
+					PlayerPrefs.SetString(colorKey, "TRUE");
 			}
 
 			// Decorations 1 to 10 start unlocked out of 63.
 			for (int i = 1; i <= 63; i++)
 			{
-				string texthh = string.Empty;
-				texthh = "TOTAL_DECORATION_OPEN" + i;
+				string decorationKey = "TOTAL_DECORATION_OPEN" + i;
 				if (i > 10)
-					PlayerPrefs.SetString(texthh, "FALSE");
+					PlayerPrefs.SetString(decorationKey, "FALSE");
 				else
-					PlayerPrefs.SetString(texthh, "TRUE");
+					PlayerPrefs.SetString(decorationKey, "TRUE");
 			}
 			PlayerPrefs.SetInt("COLOR_PRICE", 250);
 			PlayerPrefs.SetInt("DECORATION_PRICE", 100);
@@ -639,14 +634,13 @@ public class Mainpagescript : GUIItemsManager
 			PlayerPrefs.SetInt("LEVEL9STARCOUNT", 140);
 			PlayerPrefs.SetInt("LEVEL10STARCOUNT", 74);
 			PlayerPrefs.SetInt("LEVEL11STARCOUNT", 148);
-			// C# has no octal literals, so 097 is the decimal number 97, and 084 below is 84.
-			PlayerPrefs.SetInt("LEVEL12STARCOUNT", 097);
+			PlayerPrefs.SetInt("LEVEL12STARCOUNT", 97);
 			PlayerPrefs.SetInt("LEVEL13STARCOUNT", 210);
 			PlayerPrefs.SetInt("LEVEL14STARCOUNT", 30);
 			PlayerPrefs.SetInt("LEVEL15STARCOUNT", 192);
 			PlayerPrefs.SetInt("LEVEL16STARCOUNT", 91);
 			PlayerPrefs.SetInt("LEVEL17STARCOUNT", 57);
-			PlayerPrefs.SetInt("LEVEL18STARCOUNT", 084);
+			PlayerPrefs.SetInt("LEVEL18STARCOUNT", 84);
 			PlayerPrefs.SetInt("LEVEL19STARCOUNT", 60);
 			PlayerPrefs.SetInt("LEVEL20STARCOUNT", 42);
 			PlayerPrefs.SetInt("LEVEL21STARCOUNT", 32);
