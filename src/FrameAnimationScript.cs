@@ -23,7 +23,6 @@ public class FrameAnimationScript : MonoBehaviour
 		
 	void Start()
 	{
-		bool success = false;
 		string name = imageNameBase + ZeroPad(0,imageNameZeroPadding);
 		texture = (Texture)Resources.Load(name);
 	}

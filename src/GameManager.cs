@@ -12,8 +12,8 @@ public class GameManager : MonoBehaviour {
 	public float Starttime;
 	public int Timer;                   //value we store the timer int
 	public bool runTimer;
-	private int dispalySeconds;       //value for seconds
-	private int dispalyminutes;       //value for minutes
+	private int displaySeconds;       //value for seconds
+	private int displayMinutes;       //value for minutes
 
 	// Use this for initialization
 	void Start () {		
@@ -30,9 +30,9 @@ public class GameManager : MonoBehaviour {
 			// CeilToInt rounds up, so 0.2 s shows 00:01. While stopped, Starttime follows
 			// Time.time, so the count starts from zero when runTimer turns on.
 			Timer = Mathf.CeilToInt(Time.time - Starttime);
-			dispalySeconds = Timer % 60;
-			dispalyminutes = Timer / 60 ;
-			Timetext = string.Format("{0:00}:{1:00}", dispalyminutes, dispalySeconds);
+			displaySeconds = Timer % 60;
+			displayMinutes = Timer / 60 ;
+			Timetext = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
 		}
 		
 	}
@@ -58,8 +58,8 @@ public class GameManager : MonoBehaviour {
 		widthFactor = ( (float)Screen.width/320);
 		heightFactor = ((float)Screen.height/480);
 		
-		Rect tmp2 = new Rect (rect.x*widthFactor, rect.y*heightFactor, rect.width*widthFactor, rect.height*heightFactor);
+		Rect scaledRect = new Rect (rect.x*widthFactor, rect.y*heightFactor, rect.width*widthFactor, rect.height*heightFactor);
 
-		return tmp2;
+		return scaledRect;
 	}
 }

@@ -121,9 +121,6 @@ public class Tools : MonoBehaviour
 	public void UnLockSpecificToolInTools(int ltoolnum)
 	{
 		SetTouchAtBuyTime = true;
-		string ltoolName = "TOOL"+ltoolnum;
-		string ltoolval = PlayerPrefs.GetString(ltoolName);
-
 		m_bInAppPurchese[ltoolnum-8] = true;
 	}
 
@@ -379,8 +376,8 @@ public class Tools : MonoBehaviour
 	/// </summary>
 	Rect ResolutionHelper(Rect rect)
 	{
-		heightFactor = (float)Screen.height / 480.0f;
-		widthFactor = (float)Screen.width / 320.0f;
+		heightFactor = Screen.height / 480.0f;
+		widthFactor = Screen.width / 320.0f;
 
 		Rect scaledRect = new Rect(	rect.x * widthFactor, 
 		                           	rect.y * heightFactor, 
@@ -396,8 +393,7 @@ public class Tools : MonoBehaviour
 	/// </summary>
 	bool isInsideButton(Rect rect){
 		
-		Vector2 mousePos = new Vector2(0.0f, 0.0f); 
-		mousePos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+		Vector2 mousePos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 		Rect buttonRect = new Rect(rect.x, Screen.height - (rect.y +rect.height), rect.width, rect.height); 
 		
 		bool isInside = buttonRect.Contains (mousePos);

@@ -701,9 +701,8 @@ public class Tray : MonoBehaviour {
     /// </summary>
     private  bool isInsideButton(Rect rect)
     {
-        Vector2 fouchpointinpixel = new Vector2(0f,0f);
-        fouchpointinpixel = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        bool touchedthebutton = new Rect(rect.x, Screen.height - (rect.y + rect.height), rect.width, rect.height).Contains(fouchpointinpixel);
+        Vector2 touchpointinpixel = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+        bool touchedthebutton = new Rect(rect.x, Screen.height - (rect.y + rect.height), rect.width, rect.height).Contains(touchpointinpixel);
         return touchedthebutton;
     }
 }
