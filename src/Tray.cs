@@ -689,8 +689,8 @@ public class Tray : MonoBehaviour {
     {
         widthFactor = Screen.width / 320.0f;
         heightFactor = Screen.height / 480.0f;
-        Rect rect1 = new Rect(rect.x * widthFactor, rect.y * heightFactor, rect.width * widthFactor, rect.height * heightFactor);
-        return rect1;
+        Rect scaledRect = new Rect(rect.x * widthFactor, rect.y * heightFactor, rect.width * widthFactor, rect.height * heightFactor);
+        return scaledRect;
         
     }
 

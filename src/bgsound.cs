@@ -45,8 +45,8 @@ public class bgsound : MonoBehaviour {
     {
         float widthFactor = Screen.width / 320.0f;
         float heightFactor = Screen.height / 480.0f;
-        Rect rect1 = new Rect(rect.x * widthFactor, rect.y * heightFactor, rect.width * widthFactor, rect.height * heightFactor);
-        return rect1;
+        Rect scaledRect = new Rect(rect.x * widthFactor, rect.y * heightFactor, rect.width * widthFactor, rect.height * heightFactor);
+        return scaledRect;
 
     }
 }
