@@ -216,7 +216,6 @@ public class InAppPurcheseScript : MonoBehaviour {
 
 		
 
-
 		int iColorPrice = PlayerPrefs.GetInt("COLOR_PRICE");
 		m_sToolPrice = "Need " + iColorPrice.ToString() + " tulips\nto use the color";
 
@@ -257,7 +256,6 @@ public class InAppPurcheseScript : MonoBehaviour {
 		m_sTotalCoins = "You Have \n" + m_iTotalCoins.ToString()+ "\nTulips";
 
 		
-
 
 		int iDecorationPrice = PlayerPrefs.GetInt("DECORATION_PRICE");
 		m_sToolPrice = "Need " + iDecorationPrice.ToString() + " tulips\nto use the decorate";   
@@ -348,7 +346,6 @@ public class InAppPurcheseScript : MonoBehaviour {
 			GUI.DrawTexture(ResolutionHelper(InAppBGRect), InAppBg);
 			
 			GUI.DrawTexture(ResolutionHelper(buyItemRect), BuyItemImage);
-				
 				
 				GUI.Label(ResolutionHelper(TotalCoinsRect), m_sTotalCoins, TotalCoinsStyle);
 				GUI.Label(ResolutionHelper(RequiredCoinsRect), m_sToolPrice, RequiredCoinsStyle);
